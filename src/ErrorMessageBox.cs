@@ -1,0 +1,30 @@
+using System;
+
+namespace AudioConfigManager
+{
+    /// <summary>
+    /// Error box for a stored window handle; messages are shown without using it.
+    /// </summary>
+    public unsafe class ErrorMessageBox
+    {
+        private HWND__* windowHandle;
+
+        public ErrorMessageBox(long xwindowHandle)
+        {
+            windowHandle = (HWND__*)(int)xwindowHandle;
+        }
+
+        public void showMessage(SByte* message)
+        {
+            Module1.MessageBox(null, message, null, 0);
+        }
+
+        public long getWindowHandle()
+        {
+            long retHand = (long)windowHandle;
+            return retHand;
+        }
+
+
+    }
+}
