@@ -3,6 +3,8 @@ using System.Runtime.InteropServices;
 
 namespace AudioConfigManager
 {
+    public unsafe delegate int Callback(HWND__* hwnd, long lParam);
+
     public unsafe partial class HandleAcquirer
     {
         private const uint WM_CLOSE = 0x0010;
@@ -35,6 +37,19 @@ namespace AudioConfigManager
         private void setNullLabel()
         {
             TargetLabel[0] = 0;
+        }
+
+        private int getChildWindow(HWND__* hwnd, long lParam)
+        {
+            SByte* buffer = stackalloc SByte[128];
+            Module1.GetClassNameA(hwnd, buffer, 128);
+            if (new string(buffer) != new string(TargetType))
+                return 1;
+            Module1.GetWindowTextA(hwnd, buffer, 128);
+            if (TargetLabel[0] != 0 && new string(buffer) != new string(TargetLabel))
+                return 1;
+            *(HWND__**)lParam = hwnd;
+            return 0;
         }
 
         public HandleAcquirer()
