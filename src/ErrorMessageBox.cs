@@ -9,9 +9,9 @@ namespace AudioConfigManager
     {
         private HWND__* windowHandle;
 
-        public ErrorMessageBox(long xwindowHandle)
+        public ErrorMessageBox(long windowHandle)
         {
-            windowHandle = (HWND__*)(int)xwindowHandle;
+            this.windowHandle = (HWND__*)(int)windowHandle;
         }
 
         public void showMessage(SByte* message)
