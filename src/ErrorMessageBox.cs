@@ -21,8 +21,7 @@ namespace AudioConfigManager
 
         public long getWindowHandle()
         {
-            long retHand = (long)windowHandle;
-            return retHand;
+            return (long)windowHandle;
         }
 
 
