@@ -28,7 +28,7 @@ namespace AudioConfigManager
         [return: MarshalAs(UnmanagedType.U1)]
         private bool setTargetLabel(SByte* label)
         {
-            if ((Module1._tcsncpy_s(TargetLabel, 128, label, Module1._tcscnlen(label, 128))) == 0)
+            if (Module1._tcsncpy_s(TargetLabel, 128, label, Module1._tcscnlen(label, 128)) == 0)
                 return true;
             else
                 return false;
